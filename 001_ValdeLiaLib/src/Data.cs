@@ -88,7 +88,7 @@ namespace ValdeLiaLib
             {
                 _colors.Remove(color.Id);
             }
-            foreach (Image image in Images(car))
+            foreach (Image image in Images(car).ToList())
             {
                 _images.Remove(image.Id);
             }
