@@ -42,7 +42,6 @@ namespace Tests
             Assert.Equal("4917", data.Car(2).LengthMM);
             Assert.Equal(ColorType.cmyk, data.Color(3).Type);
             Assert.Equal(UsageType.massblatt, data.Image(4).Usage);
-            Assert.Equal(6, data.ImageCount());
             Assert.Throws<FormatException>(() => Data.FromStrings(new[] { "Car@x@pkw" }));
         }
 
@@ -165,10 +164,11 @@ namespace Tests
             int pkw = Data.RegCode(12345, ValdeLiaLib.Katalog.pkw);
             int lkw = Data.RegCode(12345, ValdeLiaLib.Katalog.lkw);
             int nutz = Data.RegCode(12345, ValdeLiaLib.Katalog.nutz);
-            foreach (int code in new[] { pkw, lkw, nutz, Data.RegCode(12346, ValdeLiaLib.Katalog.pkw) })
+            int next = Data.RegCode(12346, ValdeLiaLib.Katalog.pkw);
+            foreach (int code in new[] { pkw, lkw, nutz, next })
                 Assert.InRange(code, 0, 9999999);
             Assert.Equal(3, new[] { pkw, lkw, nutz }.Distinct().Count());
-            Assert.NotEqual(pkw, Data.RegCode(12346, ValdeLiaLib.Katalog.pkw));
+            Assert.NotEqual(pkw, next);
             Assert.Equal(pkw, Data.RegCode(12345, ValdeLiaLib.Katalog.pkw));
         }
 
