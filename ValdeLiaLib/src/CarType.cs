@@ -5,9 +5,9 @@ namespace ValdeLiaLib
     public class CarType
     {
         /// <summary>
-        /// The tk argument fills Tr; sw is taken before tk, while the text order is Tr, Sw.
+        /// The sw argument comes before tr, while the text order is Tr, Sw.
         /// </summary>
-        public CarType(int id, String de, String es, String fr, String en, String it, String nl, String dk, String nr, String sw, String tk)
+        public CarType(int id, String de, String es, String fr, String en, String it, String nl, String dk, String nr, String sw, String tr)
         {
             Id = id;
             De = de;
@@ -18,7 +18,7 @@ namespace ValdeLiaLib
             Nl = nl;
             Dk = dk;
             Nr = nr;
-            Tr = tk;
+            Tr = tr;
             Sw = sw;
         }
 
