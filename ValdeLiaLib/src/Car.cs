@@ -40,13 +40,13 @@ namespace ValdeLiaLib
             if (!texts[0].Equals("Car"))
                 throw new System.ArgumentException("Dies ist kein Car Objekt: " + textrepresentation);
             // Fields 1 to 15 are required; a shorter line or a non-numeric integer field throws.
-            Car x= new Car(Int32.Parse(texts[1]), texts[2], Int32.Parse(texts[3]), texts[4], texts[5], Int32.Parse(texts[6]), 
+            Car car = new Car(Int32.Parse(texts[1]), texts[2], Int32.Parse(texts[3]), texts[4], texts[5], Int32.Parse(texts[6]), 
                 texts[7], texts[8], texts[9], texts[10], texts[11], Int32.Parse(texts[12]), Int32.Parse(texts[13]), Int32.Parse(texts[14]), 
                 texts[15]);
             // Field 16 is optional, so lines without a Demo value still load with Demo 0.
             if (texts.Length>16)
-                x.Demo = Int32.Parse(texts[16]);
-            return x;
+                car.Demo = Int32.Parse(texts[16]);
+            return car;
         }
         public String ToText()
         {
