@@ -58,8 +58,7 @@ namespace ValdeLiaLib
         {
             try
             {
-                System.Drawing.Image image = System.Drawing.Image.FromStream(new MemoryStream(_raw));
-                return image;
+                return System.Drawing.Image.FromStream(new MemoryStream(_raw));
             }
             catch (Exception)
             {
